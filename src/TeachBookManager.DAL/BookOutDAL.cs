@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TeachBookManagerModel;
 using System.Data;
+using System.Data.Entity;
 
 namespace TeachBookManagerDAL
 {

@@ -1,0 +1,3 @@
+CREATE TABLE BookStore (id INTEGER PRIMARY KEY AUTOINCREMENT, bookname TEXT);
+CREATE TABLE BookOut (id INTEGER PRIMARY KEY AUTOINCREMENT, bookid INTEGER NOT NULL);
+CREATE VIEW BookOutList AS SELECT o.id, o.bookid, s.bookname FROM BookOut o JOIN BookStore s ON s.id = o.bookid;
