@@ -51,12 +51,12 @@ namespace TeachBookManagerDAL
             }
         }
 
-        public int GetBookStoreCount()
+        public int GetBookStoreCount(string keyword)
         {
             using (TeachBookManagerEntities ctx = new TeachBookManagerEntities())
             {
 
-                return ctx.BookStore.Count();
+                return ctx.BookStore.Count(item => item.bookname.Contains(keyword));
             }
         }
 

@@ -12,7 +12,7 @@ class Program
         store.AddBookStore(algebra);
         store.AddBookStore(new BookStore { bookname = "Biology" });
         outs.AddBookOut(new BookOut { bookid = algebra.id });
-        Console.WriteLine("Store: " + store.GetBookStoreCount());
+        Console.WriteLine("Store: " + store.GetBookStoreCount(""));
         foreach (BookStore book in store.GetBookStoreList(10, 1, ""))
             Console.WriteLine(book.id + " " + book.bookname);
         Console.WriteLine("Out: " + outs.GetBookOutCount("", 0));

@@ -54,7 +54,7 @@ public class DALTests
         Stock("Biology");
         Stock("Algebra II");
         Assert.Equal("Algebra I", store.GetBookStoreList(1, 2, "Algebra").Single().bookname);
-        Assert.Equal(3, store.GetBookStoreCount());
+        Assert.Equal(2, store.GetBookStoreCount("Algebra"));
     }
 
     [Fact]
