@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TeachBookManagerModel;
-using System.Data;
 using System.Data.Entity;
 
 namespace TeachBookManagerDAL
